@@ -1,0 +1,59 @@
+using UnityEngine;
+
+public class Letter : MonoBehaviour
+{
+
+    public char my_letter;
+    public Lane active_lane;
+
+    public Vector3 target;
+    public float speed;
+    private bool active = false;
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (active)
+        {
+            transform.position = Vector3.MoveTowards(transform.position, target, speed * Time.fixedDeltaTime);
+        }
+    }
+    public void Setup(Lane new_lane, float move_speed, char letter)
+    {
+        my_letter = letter;
+        GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("FogasRunner/" + my_letter);
+
+        active_lane = new_lane;
+        speed = move_speed;
+
+        transform.position = new Vector3(11.0f, active_lane.transform.position.y, 0.0f);
+        target = new Vector3(transform.position.x - 30f, transform.position.y, transform.position.z);
+        active = true;
+    }
+
+    private void OnTriggerEnter2D(Collider2D collider)
+    {
+        if (collider.gameObject.name == "Killbox")
+            Destroy(this.gameObject);
+
+        if (collider.CompareTag("Coin"))
+        {
+            Destroy(collider.gameObject);
+        }
+        if (collider.CompareTag("Player"))
+        {
+            AudioClip letterAudio = Resources.Load<AudioClip>("FogasRunner/SFX/" + my_letter);
+            SoundManager.instance.PlaySingle(letterAudio);
+            collider.gameObject.GetComponentInChildren<Animator>()
+                .SetTrigger("Letter");
+            RunnerGameController.instance.ActivateLetters();
+            Destroy(this.gameObject);
+        }
+    }
+}

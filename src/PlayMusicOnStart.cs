@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class PlayMusicOnStart : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+
+		GetComponent<AudioSource> ().Play ();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
