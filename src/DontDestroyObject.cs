@@ -1,5 +1,5 @@
 /*
- * Does nothing at run time; both of its Unity callbacks are empty.
+ * Keeps its object, such as the music, alive across scene loads.
  */
 using UnityEngine;
 
@@ -7,7 +7,7 @@ public class DontDestroyObject : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-	
+		DontDestroyOnLoad (gameObject);
 	}
 	
 	// Update is called once per frame

@@ -16,7 +16,7 @@ public class LoadDrawController : MonoBehaviour {
 		int index = PlayerPrefs.GetInt ("IndexDraw", 0);
         string customEvent = "Desenhos";
         var hash = new Dictionary<string, object>();
-        hash.Add("desenho", drawName);
+        hash.Add("desenho", drawName[index]);
         Analytics.CustomEvent(customEvent, hash);
         GameObject aux = Instantiate(Resources.Load("Desenhos/"+drawName[index], typeof(GameObject))) as GameObject;
 		GameObject obj = GameObject.Find("local");
