@@ -8,6 +8,7 @@ using System.Collections;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using UnityEngine;
 
 static class Program {
@@ -18,7 +19,7 @@ static class Program {
 		Scenes.Load (args.Length > 0 ? string.Join (" ", args) : "Splash");
 		string line;
 		while (!Host.quit && (line = Console.ReadLine ()) != null) {
-			string[] words = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
+			string[] words = Regex.Matches (line, "\"[^\"]*\"|\\S+").Select (m => m.Value.Trim ('"')).ToArray ();
 			try {
 				if (words.Length > 0) {
 					Do (words, string.Join (" ", words.Skip (1)));
@@ -94,9 +95,10 @@ static class Program {
 		return float.Parse (text, CultureInfo.InvariantCulture);
 	}
 
-	/// <summary>As an inspector shows it: active state, position, and each component's public fields.</summary>
+	/// <summary>As an inspector shows it: active state, position, children, and each component's public fields.</summary>
 	static void Show (GameObject g) {
-		Console.WriteLine (g.name + (g.activeInHierarchy ? " active" : " inactive") + " at " + g.transform.position);
+		Console.WriteLine (g.name + (g.activeInHierarchy ? " active" : " inactive") + " at " + g.transform.position + ", children: "
+			+ string.Join (", ", Host.Objects (true).Where (c => c.transform.parent == g.transform).Select (c => c.name)));
 		foreach (Component c in Host.Components (g).Where (c => c.GetType () != typeof (Transform))) {
 			Console.WriteLine ("  " + c.GetType ().Name + ": " + string.Join (", ", c.GetType ().GetFields (BindingFlags.Instance | BindingFlags.Public)
 				.Select (f => f.Name + " " + Text (f.GetValue (c)))));

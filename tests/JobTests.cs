@@ -18,6 +18,14 @@ public class JobTests {
 		Scenes.Run (Scenes.Step);
 	}
 
+	/// <summary>Picks a drawing in a game's menu and loads the game, up to its first frame.</summary>
+	static void Play (string menu, string controller, string pick, int index) {
+		Open (menu);
+		Call (controller, pick, index);
+		Call ("MenuHandler", "LoadPlay");
+		Scenes.Run (Scenes.Step);
+	}
+
 	static T Get<T> (string name) {
 		return Scenes.Find (name).GetComponent<T> ();
 	}
@@ -103,5 +111,153 @@ public class JobTests {
 		Scenes.Run (Scenes.Step);
 		Assert.False (Scenes.Find ("VamosColorir").transform.FindChild ("New").gameObject.activeSelf);
 		Assert.True (Scenes.Find ("Runner").transform.FindChild ("New").gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void MainMenuLoadsLevelsQuitsGlidesTheCameraAndOpensThePage () {
+		Open ("Menu");
+		foreach (var (method, level) in new[] { ("LoadPlay", "Menu Colorir"), ("LoadCustom", "Menu Ligar Pontos"), ("LoadOptions", "Menu Stickers") }) {
+			Scenes.Load ("Menu");
+			Time.timeScale = 0;
+			Call ("MenuHandler", method);
+			Assert.Equal (level, Host.level);
+			Assert.Equal (1, Time.timeScale);
+		}
+		Scenes.Load ("Menu");
+		Call ("Main Camera", "World_Select");
+		Assert.False (Active ("Main_Menu"));
+		Assert.True (Active ("World_selection"));
+		float x = Scenes.Find ("Main Camera").transform.position.x;
+		Assert.InRange (x, 0.1f, 19.9f);
+		Scenes.Run (1);
+		Assert.InRange (Scenes.Find ("Main Camera").transform.position.x, x + 0.1f, 19.9f);
+		Call ("Load_Page", "LoadPage");
+		Assert.Equal (new[] { "analytics LoadPage: Page=https://example.org/", "open URL https://example.org/" }, Host.log.TakeLast (2));
+		Assert.False (Host.quit);
+		Host.PressKey (KeyCode.Escape);
+		Assert.True (Host.quit);
+		Host.quit = false;
+		Call ("MenuHandler", "ExitGame");
+		Assert.True (Host.quit);
+		Host.quit = false;
+		Scenes.Find ("ExitGame").SetActive (true);
+		Host.Frame (Scenes.Step);
+		Assert.True (Host.quit);
+	}
+
+	[Fact]
+	public void ColouringLoadsThePickedDrawingAndPaintsAClickedPart () {
+		Play ("Menu Colorir", "MenuColorirController", "OpenDraw", 1);
+		Assert.Equal ("Colorir", Host.level);
+		Assert.Equal (Scenes.Find ("local").transform, Scenes.Find ("Casa(Clone)").transform.parent);
+		Assert.Subset (Host.log.ToHashSet (), new[] { "analytics Desenhos: desenho=Casa", "play Musica Casa on AudioSource", "play Casa" }.ToHashSet ());
+		Call ("ColorController", "ChangeColor", 2);
+		Click (Scenes.Find ("Parte1"));
+		Assert.Equal (new Color (1, 1, 0), Get<SpriteRenderer> ("Parte1").color);
+		Assert.Equal (new Color (1, 1, 1), Get<SpriteRenderer> ("Parte2").color);
+		Assert.Equal ("play Splash", Host.log.Last ());
+		Get<Button> ("Azul").interactable = false;
+		Call ("ColorController", "resetButtons");
+		Assert.True (Get<Button> ("Azul").interactable);
+	}
+
+	/// <summary>Drags from a dot onto the next, and releases there or, when onNext is false, beside it.</summary>
+	static void Connect (string from, string to, bool onNext = true) {
+		Scenes.Find (from).SendMessage ("OnMouseDown");
+		Drag (Scenes.Find (from), 1, 1);
+		if (onNext) {
+			Scenes.Find (to).SendMessage ("OnMouseOver");
+		}
+		Scenes.Run (Scenes.Step);
+		Scenes.Find (from).SendMessage ("OnMouseUp");
+		Scenes.Run (Scenes.Step);
+	}
+
+	[Fact]
+	public void ConnectingTheDotsDrawsCountsAndShowsThePicture () {
+		Play ("Menu Ligar Pontos", "MenuLineController", "OpenDraw", 1);
+		Assert.Equal (0.8369286f, Scenes.Find ("Tucano(Clone)").transform.localScale.x);
+		Assert.Contains ("analytics Ligar Pontos: Item=Tucano, ligar ponto=ligar pontos", Host.log);
+		LineManager lines = Get<LineManager> ("Tucano(Clone)");
+		Connect ("Ponto1", "Ponto2", false);
+		Assert.Equal (0, lines.dotCount);
+		Assert.Equal (new Vector3 (0, 0, 0), Get<LineRenderer> ("Ponto1").positions[1]);
+		Connect ("Ponto1", "Ponto2");
+		Assert.Equal (1, lines.dotCount);
+		Assert.Equal (Scenes.Find ("Ponto2").transform.position, Get<LineRenderer> ("Ponto1").positions[1]);
+		Assert.Contains ("play Numero 2", Host.log);
+		Connect ("Ponto2", "Ponto3");
+		Connect ("Ponto3", "Ponto1");
+		Assert.True (Active ("Figura"));
+		Assert.False (Active ("Pontilhado"));
+		Assert.Contains ("play Tucano", Host.log);
+		Scenes.Run (3.4f);
+		Assert.False (Active ("EndPanel"));
+		Scenes.Run (0.1f);
+		Assert.True (Active ("EndPanel"));
+		Call ("GM", "SetNextDraw");
+		Assert.NotNull (Scenes.Find ("Estrela(Clone)"));
+		Call ("GM", "Reload");
+		Assert.Equal (0, PlayerPrefs.GetInt ("IndexDotted"));
+		Assert.False (Active ("EndPanel"));
+	}
+
+	[Fact]
+	public void PuzzlePiecesFollowTheMouseReturnAndSnapOnTheirPoint () {
+		Play ("Menu Quebra Cabeca", "MenuLineController", "OpenPuzzleDraw", 1);
+		Assert.Equal (Scenes.Find ("PanelView").transform, Scenes.Find ("Fogas(Clone)").transform.parent);
+		Assert.Subset (Host.log.ToHashSet (), new[] { "analytics Quebra Cabeca: Item=Fogas, Quebra Cabeca=Quebra Cabeca", "play Musica Fogas on AudioSource", "play Fogas" }.ToHashSet ());
+		GameObject piece = Scenes.Find ("Peca1");
+		Vector3 start = piece.transform.position;
+		Drag (piece, 7, 8);
+		Assert.Equal (Scenes.Find ("Board").transform, piece.transform.parent);
+		Assert.Equal (new Vector3 (7, 8, 10), piece.transform.position);
+		Assert.False (Get<ScrollRect> ("ScrollView").enabled);
+		Scenes.Find ("PanelView").transform.position = new Vector3 (0, 2, 0);
+		Click (piece);
+		Assert.Equal (Scenes.Find ("Pecas").transform, piece.transform.parent);
+		Assert.Equal (new Vector2 (start.x, start.y + 2), (Vector2)piece.transform.position);
+		Assert.True (Get<ScrollRect> ("ScrollView").enabled);
+		Touch (piece, Scenes.Find ("Encaixe2"));
+		Assert.True (piece.GetComponent<DragObject> ().drag_enabled);
+		Touch (piece, Scenes.Find ("Encaixe1"));
+		Assert.Equal (Scenes.Find ("Encaixe1").transform.position, piece.transform.position);
+		Assert.False (piece.GetComponent<DragObject> ().drag_enabled);
+		Touch (Scenes.Find ("Peca2"), Scenes.Find ("Encaixe2"));
+		Assert.Equal (2, Host.log.Count (l => l == "animator Acesinho Correct3"));
+		Scenes.Run (1);
+		Assert.True (Active ("EndPanel"));
+		Call ("GM", "SetNextDraw");
+		Assert.NotNull (Scenes.Find ("Acesinho(Clone)"));
+	}
+
+	[Fact]
+	public void StickersAreCopiedOntoTheBoardCountedAndDeletedOverTheScrollView () {
+		Play ("Menu Stickers", "MenuLineController", "OpenStickers", 1);
+		Assert.Equal (Scenes.Find ("Board").transform, Scenes.Find ("Mar(Clone)").transform.parent);
+		Assert.Equal (Scenes.Find ("figurinhas").transform, Scenes.Find ("Peixes(Clone)").transform.parent);
+		Assert.Equal ("play Peixes", Host.log.Last ());
+		LoadStickerController stickers = Get<LoadStickerController> ("LoadSceneController");
+		GameObject fish = Scenes.Find ("Peixe");
+		Drag (fish, 3, 4);
+		Drag (fish, 5, 5);
+		Click (fish);
+		Assert.Equal (Scenes.Find ("Board").transform, fish.transform.parent);
+		Assert.Equal (new Vector3 (5, 5, 0), fish.transform.position);
+		Assert.Equal (new Vector3 (0.3f, 0.3f, 0), fish.transform.localScale);
+		Assert.Equal (Scenes.Find ("figurinhas").transform, Scenes.Find ("Peixe(Clone)").transform.parent);
+		Assert.Null (Scenes.Find ("Peixe(Clone)#2"));
+		Assert.Equal (1, stickers.numObjAtScreen);
+		Assert.Equal (1, Host.log.Count (l => l == "play Peixe"));
+		GameObject octopus = Scenes.Find ("Polvo");
+		Drag (octopus, 6, 6);
+		Click (octopus);
+		Assert.Equal (-1, octopus.transform.position.z);
+		Assert.Equal (2, stickers.numObjAtScreen);
+		Touch (fish, Scenes.Find ("ScrollView"));
+		Drag (fish, 0, 0);
+		Click (fish);
+		Assert.Null (Scenes.Find ("Peixe"));
+		Assert.Equal (1, stickers.numObjAtScreen);
 	}
 }

@@ -7,6 +7,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 
 namespace UnityEngine {
 
@@ -90,6 +91,10 @@ namespace UnityEngine {
 
 		public Component AddComponent (Type type) {
 			Component component = Attach((Component)Activator.CreateInstance(type));
+			// As the engine's serializer does, public arrays and lists start empty, not null.
+			foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public).Where(f => typeof(IList).IsAssignableFrom(f.FieldType) && f.GetValue(component) == null)) {
+				field.SetValue(component, field.FieldType.IsArray ? Array.CreateInstance(field.FieldType.GetElementType(), 0) : Activator.CreateInstance(field.FieldType));
+			}
 			Host.Awaken(this);
 			return component;
 		}
