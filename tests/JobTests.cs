@@ -15,7 +15,7 @@ public class JobTests {
 	static void Open (string scene) {
 		Host.Reset ();
 		Scenes.Load (scene);
-		Scenes.Run (Scenes.Step);
+		Scenes.Run (2 * Scenes.Step);
 	}
 
 	/// <summary>Picks a drawing in a game's menu and loads the game, up to its first frame.</summary>
@@ -259,5 +259,92 @@ public class JobTests {
 		Click (fish);
 		Assert.Null (Scenes.Find ("Peixe"));
 		Assert.Equal (1, stickers.numObjAtScreen);
+	}
+
+	/// <summary>The cards dealt on the table, paired by card_id.</summary>
+	static IGrouping<int, CardController>[] Deal () {
+		return Host.Objects (false).Select (g => g.GetComponent<CardController> ()).Where (c => c != null && c.card_id != 0).GroupBy (c => c.card_id).ToArray ();
+	}
+
+	static void PlayRound (IGrouping<int, CardController>[] pairs) {
+		foreach (var pair in pairs) {
+			foreach (CardController card in pair) {
+				Click (card.gameObject);
+			}
+		}
+	}
+
+	[Fact]
+	public void MemoryRoundClosesAWrongPairMatchesTheRightOnesAndEnds () {
+		Open ("Jogo Memoria");
+		var pairs = Deal ();
+		Assert.Equal (3, pairs.Length);
+		Assert.All (pairs, pair => Assert.Equal (2, pair.Count ()));
+		Assert.True (Active ("Content3"));
+		CardController first = pairs[0].First (), other = pairs[1].First ();
+		Click (first.gameObject);
+		Assert.True (first.active);
+		Click (other.gameObject);
+		Assert.False (first.active || other.active);
+		Assert.Contains ("animator " + other.gameObject.name + " Close", Host.log);
+		PlayRound (pairs);
+		Assert.All (pairs.SelectMany (pair => pair), card => Assert.True (card.active));
+		Assert.Contains ("animator " + first.gameObject.name + " Disappear", Host.log);
+		Assert.Contains ("play " + first.clipName.name, Host.log);
+		Assert.Equal (0, Get<GameManager> ("GameManager").match_remaining);
+		Scenes.Run (2.9f);
+		Assert.False (Active ("EndPanel"));
+		Scenes.Run (0.1f);
+		Assert.True (Active ("EndPanel"));
+		Assert.Contains ("animator Acesinho Victory", Host.log);
+		Assert.Contains (Host.log, line => line == "play Muito Bem" || line == "play Parabens" || line == "play Voce Conseguiu");
+		Assert.Empty (Deal ());
+		Assert.False (Active ("Content3"));
+	}
+
+	[Fact]
+	public void PlusOneDealsAPairMoreUpToMaxPairsWhereTheFinalSceneShows () {
+		Open ("Jogo Memoria");
+		PlayRound (Deal ());
+		Scenes.Run (3);
+		Call ("PlusNumber", "PlusOne");
+		Assert.Equal (4, Deal ().Length);
+		Assert.True (Active ("Content4"));
+		Button button = Get<Button> ("PlusNumber");
+		while (PlayerPrefs.GetInt ("Game Size") < 10) {
+			Assert.True (button.interactable);
+			Call ("PlusNumber", "PlusOne");
+		}
+		Assert.False (button.interactable);
+		Assert.Equal (10, Deal ().Length);
+		Scenes.Find ("EndPanel").SetActive (false);
+		PlayRound (Deal ());
+		Scenes.Run (3);
+		Assert.True (Active ("FinalScene"));
+		Assert.False (Active ("GameSizeText"));
+		Assert.False (Active ("EndPanel"));
+	}
+
+	[Fact]
+	public void PauseStopsTimeAndCardClicksUntilPausedAgain () {
+		Open ("Jogo Memoria");
+		CardController card = Deal ()[0].First ();
+		Call ("Pause_Canvas", "Pause");
+		Assert.Equal (0, Time.timeScale);
+		Assert.True (Get<Canvas> ("Pause_Canvas").enabled);
+		Click (card.gameObject);
+		Assert.False (card.open);
+		Call ("Pause_Canvas", "Pause");
+		Assert.Equal (1, Time.timeScale);
+		Assert.False (Get<Canvas> ("Pause_Canvas").enabled);
+		Click (card.gameObject);
+		Assert.True (card.open && card.active);
+		PlayRound (Deal ());
+		Call ("Pause_Canvas", "Pause");
+		Scenes.Run (4);
+		Assert.False (Active ("EndPanel"));
+		Call ("Pause_Canvas", "Pause");
+		Scenes.Run (3);
+		Assert.True (Active ("EndPanel"));
 	}
 }
