@@ -347,4 +347,42 @@ public class JobTests {
 		Scenes.Run (3);
 		Assert.True (Active ("EndPanel"));
 	}
+
+	/// <summary>A paint button's drop, caught by the bucket.</summary>
+	static void CatchDrop (int color) {
+		Call ("TintaGameManager", "DropPaint", color);
+		Touch (Scenes.Find ("Balde"), Scenes.Find ("Gota(Clone)"));
+	}
+
+	[Fact]
+	public void ColourMixFillsTheBucketWithTheActiveColourThenShowsItsDrawing () {
+		Open ("Tintas_Game");
+		RectTransform bucket = Get<RectTransform> ("Balde");
+		Color red = new Color (1, 0, 0);
+		CatchDrop (1);
+		Assert.Contains ("animator Artista Wrong", Host.log);
+		Assert.Equal (0, bucket.sizeDelta.y);
+		Assert.Null (Scenes.Find ("Gota(Clone)"));
+		foreach (float ink in new[] { 22f, 44f }) {
+			CatchDrop (0);
+			Assert.Equal (ink, bucket.sizeDelta.y);
+			Assert.Equal (red, Get<Image> ("Balde").color);
+			Assert.Equal ("play Splash", Host.log.Last ());
+		}
+		CatchDrop (2);
+		Assert.Equal (44f, bucket.sizeDelta.y);
+		Assert.False (Active ("DesenhoVermelho"));
+		Call ("TintaGameManager", "DropPaint", 0);
+		Scenes.Find ("Balde").SendMessage ("OnTriggerEnter2D", Get<Collider2D> ("Gota(Clone)"));
+		Assert.Equal (66f, bucket.sizeDelta.y);
+		Scenes.Run (Scenes.Step);
+		Assert.Equal (0, bucket.sizeDelta.y);
+		Assert.True (Active ("DesenhoVermelho"));
+		Assert.Equal (new Color (1, 1, 0), TintaGameManager.instance.active_color);
+		Call ("TintaGameManager", "DropPaint", 1);
+		Scenes.Run (1.9f);
+		Assert.NotNull (Scenes.Find ("Gota(Clone)"));
+		Scenes.Run (0.1f);
+		Assert.Null (Scenes.Find ("Gota(Clone)"));
+	}
 }
