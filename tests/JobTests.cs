@@ -3,6 +3,7 @@
  * scripts as the example's scenes join them. The engine's stand-in is shared state, so the tests
  * run one at a time.
  */
+using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -384,5 +385,58 @@ public class JobTests {
 		Assert.NotNull (Scenes.Find ("Gota(Clone)"));
 		Scenes.Run (0.1f);
 		Assert.Null (Scenes.Find ("Gota(Clone)"));
+	}
+
+	/// <summary>Runs the runner until it has sent something that fits along a lane.</summary>
+	static T Spawned<T> (Func<T, bool> which) where T : Component {
+		for (int i = 0; i < 200; i++) {
+			T found = Host.Objects (false).Select (g => g.GetComponent<T> ()).FirstOrDefault (c => c != null && which (c));
+			if (found != null) {
+				return found;
+			}
+			Scenes.Run (0.5f);
+		}
+		throw new Exception ("nothing spawned");
+	}
+
+	[Fact]
+	public void RunnerSendsCoinsObstaclesAndLettersThatThePlayerCatches () {
+		Open ("RunnerGame");
+		GameObject player = Scenes.Find ("Player");
+		Coin_Behaviour coin = Spawned<Coin_Behaviour> (c => true);
+		Assert.Equal (coin.active_lane.transform.position.y, coin.transform.position.y);
+		Assert.InRange (coin.transform.position.x, -19, 10.9f);
+		Touch (coin.gameObject, player);
+		Assert.False (coin.gameObject.activeInHierarchy);
+		Assert.Equal (1, RunnerGameController.instance.coins);
+		Assert.Equal ("play Moeda on SoundManager", Host.log.Last ());
+		Touch (Spawned<Obstacle_Behaviour> (o => true).gameObject, player);
+		Assert.InRange (RunnerGameController.instance.coins, -2, 0);
+		Assert.Contains ("animator PlayerSprite Obstacle", Host.log);
+		Letter letter = Spawned<Letter> (l => true);
+		Assert.Equal ('B', letter.my_letter);
+		Assert.Equal ("B", letter.GetComponent<SpriteRenderer> ().sprite.name);
+		Touch (letter.gameObject, player);
+		Assert.True (Active ("PalavraB"));
+		Assert.False (Active ("PalavraO"));
+		Assert.Subset (Host.log.ToHashSet (), new[] { "play B on SoundManager", "animator PlayerSprite Letter" }.ToHashSet ());
+		Spawned<Letter> (l => l.my_letter == 'O');
+		foreach (Component other in new Component[] { Scenes.Find ("Killbox").transform, Spawned<Obstacle_Behaviour> (o => true), letter = Spawned<Letter> (l => true) }) {
+			coin = Spawned<Coin_Behaviour> (c => true);
+			Touch (coin.gameObject, other.gameObject);
+			Assert.False (coin.gameObject.activeInHierarchy);
+		}
+		Touch (letter.gameObject, Scenes.Find ("Killbox"));
+		Assert.False (letter.gameObject.activeInHierarchy);
+	}
+
+	[Fact]
+	public void RunnerPlayerFollowsTheLaneLinksAndStopsAtTheEdges () {
+		Open ("RunnerGame");
+		Transform player = Scenes.Find ("Player").transform;
+		foreach (var (move, y) in new[] { ("MoveUp", 3), ("MoveUp", 3), ("MoveDown", 0), ("MoveDown", -3), ("MoveDown", -3) }) {
+			Call ("RunnerGameController", move);
+			Assert.Equal (y, player.position.y);
+		}
 	}
 }
