@@ -105,7 +105,7 @@ namespace UnityEngine {
 		}
 
 		static bool Runs (MonoBehaviour script) {
-			return script.enabled && script.gameObject.activeInHierarchy && script.gameObject.components.Contains(script);
+			return script.enabled && script.gameObject.activeInHierarchy;
 		}
 
 		/// <summary>The scene's objects, depth first, with or without the inactive ones.</summary>
