@@ -17,7 +17,7 @@ public class Coin_Behaviour : MonoBehaviour {
 	void Update () {
 		if(active)
 		{
-			transform.position = Vector3.MoveTowards (transform.position, target, speed * Time.fixedDeltaTime);
+			transform.position = Vector3.MoveTowards (transform.position, target, speed * Time.deltaTime);
 		}
 	}
 	public void Setup(Lane new_lane, float coin_speed)

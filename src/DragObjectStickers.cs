@@ -2,8 +2,8 @@
  * Turns palette stickers into copies placed on a board. On the first drag frame, a sticker still
  * in the palette leaves a fresh copy in its slot. The dragged sticker then moves under Board,
  * takes its drag scale and follows the mouse, with a z set from the count of stickers on screen.
- * Releasing it over the scroll view deletes it and lowers LoadStickerController's count, while its
- * first release anywhere else plays its name and raises that count.
+ * Releasing it over the scroll view deletes it and, if it was counted, lowers LoadStickerController's
+ * count, while its first release anywhere else plays its name and raises that count.
  */
 using UnityEngine;
 using UnityEngine.UI;
@@ -77,7 +77,8 @@ public class DragObjectStickers : MonoBehaviour
         if(isDelete == true)
         {
             Destroy(this.gameObject);
-            GameObject.Find("LoadSceneController").GetComponent<LoadStickerController>().numObjAtScreen--;
+            if(alreadyPlayName == true)
+                GameObject.Find("LoadSceneController").GetComponent<LoadStickerController>().numObjAtScreen--;
         } 
         else
         {

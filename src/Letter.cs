@@ -21,7 +21,7 @@ public class Letter : MonoBehaviour
     {
         if (active)
         {
-            transform.position = Vector3.MoveTowards(transform.position, target, speed * Time.fixedDeltaTime);
+            transform.position = Vector3.MoveTowards(transform.position, target, speed * Time.deltaTime);
         }
     }
     public void Setup(Lane new_lane, float move_speed, char letter)

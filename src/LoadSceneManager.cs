@@ -64,7 +64,7 @@ public class LoadSceneManager : MonoBehaviour {
 		int n = list.Count;
 		while (n > 1) {
 			n--;
-			int rand = Random.Range(0,n); 
+			int rand = Random.Range(0,n + 1); 
 			GameObject cardRand = list[rand];
 			list[rand] = list[n];
 			list[n] = cardRand;

@@ -250,6 +250,11 @@ public class JobTests {
 		Assert.Null (Scenes.Find ("Peixe(Clone)#2"));
 		Assert.Equal (1, stickers.numObjAtScreen);
 		Assert.Equal (1, Host.log.Count (l => l == "play Peixe"));
+		GameObject copy = Scenes.Find ("Peixe(Clone)");
+		Drag (copy, 2, 2);
+		Touch (copy, Scenes.Find ("ScrollView"));
+		Click (copy);
+		Assert.Equal (1, stickers.numObjAtScreen);
 		GameObject octopus = Scenes.Find ("Polvo");
 		Drag (octopus, 6, 6);
 		Click (octopus);
@@ -399,21 +404,32 @@ public class JobTests {
 		throw new Exception ("nothing spawned");
 	}
 
+	/// <summary>Half a second of frames moves a sent object 2.5 units, at the runner's speed of 5 a second.</summary>
+	static void MovesAtSpeed (Component sent) {
+		float x = sent.transform.position.x;
+		Scenes.Run (0.5f);
+		Assert.Equal (x - 2.5f, sent.transform.position.x, 3);
+	}
+
 	[Fact]
 	public void RunnerSendsCoinsObstaclesAndLettersThatThePlayerCatches () {
 		Open ("RunnerGame");
 		GameObject player = Scenes.Find ("Player");
 		Coin_Behaviour coin = Spawned<Coin_Behaviour> (c => true);
 		Assert.Equal (coin.active_lane.transform.position.y, coin.transform.position.y);
-		Assert.InRange (coin.transform.position.x, -19, 10.9f);
+		Assert.InRange (coin.transform.position.x, -19, 10.95f);
+		MovesAtSpeed (coin);
 		Touch (coin.gameObject, player);
 		Assert.False (coin.gameObject.activeInHierarchy);
 		Assert.Equal (1, RunnerGameController.instance.coins);
 		Assert.Equal ("play Moeda on SoundManager", Host.log.Last ());
-		Touch (Spawned<Obstacle_Behaviour> (o => true).gameObject, player);
+		Obstacle_Behaviour obstacle = Spawned<Obstacle_Behaviour> (o => o.transform.position.x > 8);
+		MovesAtSpeed (obstacle);
+		Touch (obstacle.gameObject, player);
 		Assert.InRange (RunnerGameController.instance.coins, -2, 0);
 		Assert.Contains ("animator PlayerSprite Obstacle", Host.log);
-		Letter letter = Spawned<Letter> (l => true);
+		Letter letter = Spawned<Letter> (l => l.transform.position.x > 8);
+		MovesAtSpeed (letter);
 		Assert.Equal ('B', letter.my_letter);
 		Assert.Equal ("B", letter.GetComponent<SpriteRenderer> ().sprite.name);
 		Touch (letter.gameObject, player);
