@@ -1,7 +1,7 @@
 /*
- * Runs the lane runner. Every spawn_time seconds it sends a coin, an obstacle or the word's next
- * letter along a random lane; it keeps the coin count, moves the player between linked lanes and
- * shows each caught letter on the word at the top of the screen.
+ * Runs the lane runner. Every spawn_time seconds it sends a coin, an obstacle or, when no letter is
+ * out, the word's next letter along a random lane; it keeps the coin count, moves the player
+ * between linked lanes and shows each caught letter on the word at the top of the screen.
  */
 using UnityEngine;
 using System.Collections;
@@ -34,7 +34,7 @@ public class RunnerGameController : MonoBehaviour {
 			yield return new WaitForSeconds (spawn_time);
 			Lane lane = lanes[Random.Range(0, lanes.Length)];
 			int kind = Random.Range(0, 3);
-			if (kind == 2 && letters_caught < word.Length) {
+			if (kind == 2 && letters_caught < word.Length && FindObjectOfType<Letter>() == null) {
 				Instantiate (letter).GetComponent<Letter>().Setup (lane, speed, word[letters_caught]);
 			} else if (kind == 1) {
 				Instantiate (obstacle).GetComponent<Obstacle_Behaviour>().Setup (lane, speed);

@@ -428,15 +428,16 @@ public class JobTests {
 		Touch (obstacle.gameObject, player);
 		Assert.InRange (RunnerGameController.instance.coins, -2, 0);
 		Assert.Contains ("animator PlayerSprite Obstacle", Host.log);
-		Letter letter = Spawned<Letter> (l => l.transform.position.x > 8);
-		MovesAtSpeed (letter);
+		Letter letter = Spawned<Letter> (l => true);
+		Scenes.Run (20);
+		Assert.Single (Host.Objects (false), g => g.GetComponent<Letter> () != null);
 		Assert.Equal ('B', letter.my_letter);
 		Assert.Equal ("B", letter.GetComponent<SpriteRenderer> ().sprite.name);
 		Touch (letter.gameObject, player);
 		Assert.True (Active ("PalavraB"));
 		Assert.False (Active ("PalavraO"));
 		Assert.Subset (Host.log.ToHashSet (), new[] { "play B on SoundManager", "animator PlayerSprite Letter" }.ToHashSet ());
-		Spawned<Letter> (l => l.my_letter == 'O');
+		MovesAtSpeed (Spawned<Letter> (l => l.my_letter == 'O'));
 		foreach (Component other in new Component[] { Scenes.Find ("Killbox").transform, Spawned<Obstacle_Behaviour> (o => true), letter = Spawned<Letter> (l => true) }) {
 			coin = Spawned<Coin_Behaviour> (c => true);
 			Touch (coin.gameObject, other.gameObject);

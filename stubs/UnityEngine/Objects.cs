@@ -30,6 +30,10 @@ namespace UnityEngine {
 			Host.Detach(((GameObject)obj).transform);
 		}
 
+		public static T FindObjectOfType<T> () where T : Object {
+			return Host.Objects(false).Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
+		}
+
 		public static void DontDestroyOnLoad (Object target) {
 			Host.kept.Add((GameObject)target);
 		}
