@@ -37,20 +37,20 @@ public class MenuHandler : MonoBehaviour {
 	public void LoadPlay()
 	{
 		
-		Time.timeScale = Time.timeScale = 1;
+		Time.timeScale = 1;
 		Application.LoadLevel(middle_level_name);
 	}
 
 	public void LoadCustom()
 	{
 		
-		Time.timeScale = Time.timeScale = 1;
+		Time.timeScale = 1;
 		Application.LoadLevel(left_level_name);
 	}
 
 	public void LoadOptions()
 	{
-		Time.timeScale = Time.timeScale = 1;
+		Time.timeScale = 1;
 		Application.LoadLevel(right_level_name);
 	}
 
