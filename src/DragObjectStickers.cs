@@ -48,7 +48,7 @@ public class DragObjectStickers : MonoBehaviour
         // Only a sticker still outside Board is copied, so moving a sticker already on the board
         // makes no new copy.
         if(this.transform.parent != board){
-            GameObject newObject = Instantiate(this.gameObject, initialPosition,Quaternion.identity) as GameObject;
+            GameObject newObject = Instantiate(this.gameObject, initialPosition,Quaternion.identity);
             
             // The copy becomes the palette's new item; its own Start runs and records its own
             // start position.
@@ -115,7 +115,7 @@ public class DragObjectStickers : MonoBehaviour
         float offsetY = GameObject.FindWithTag("PanelView").transform.position.y - initialPanelPos.y;
 
         obj.transform.position = new Vector2(initialPosition.x, initialPosition.y + offsetY);
-        obj.transform.localScale = (Vector2) initialScale;
+        obj.transform.localScale = initialScale;
         // This sets the dragged sticker's numObj, not the copy's, from a count that does not yet
         // include the dragged sticker.
         numObj =  GameObject.Find("LoadSceneController").GetComponent<LoadStickerController>().numObjAtScreen;

@@ -23,7 +23,7 @@ public class TintaGameManager : MonoBehaviour {
 	}
 
 	public void DropPaint (int index) {
-		GameObject drop = Instantiate (drop_prefab, drop_point.position, Quaternion.identity) as GameObject;
+		GameObject drop = Instantiate (drop_prefab, drop_point.position, Quaternion.identity);
 		drop.transform.SetParent (drop_point);
 		drop.GetComponent<Drop_Tinta>().SetColor (colors[index]);
 	}

@@ -18,8 +18,8 @@ namespace UnityEngine {
 			return Host.Clone((GameObject)original, null);
 		}
 
-		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation) {
-			return Host.Clone((GameObject)original, position);
+		public static T Instantiate<T> (T original, Vector3 position, Quaternion rotation) where T : Object {
+			return (T)(Object)Host.Clone(original as GameObject, position);
 		}
 
 		public static T Instantiate<T> (T original) where T : Object {
