@@ -11,10 +11,10 @@ public class GameManager : MonoBehaviour {
 	public int game_size = 3;
 	public int maxPairs = 10;
 	public int match_remaining;
-	private CardController basic_card_id1;
-	private CardController basic_card_id2;
-	private CardController active_card_id1;
-	private CardController active_card_id2;
+	private CardController basic_card1;
+	private CardController basic_card2;
+	private CardController active_card1;
+	private CardController active_card2;
 
 	private LoadSceneManager loadManager;
 
@@ -39,12 +39,12 @@ public class GameManager : MonoBehaviour {
 
 		// Two blank CardControllers act as empty-slot markers. Their card_id is 0, which
 		// Activate_Card reads as a free slot, so real cards need a non-zero card_id.
-		basic_card_id1 = gameObject.AddComponent<CardController>();
-		basic_card_id2 = gameObject.AddComponent<CardController>();
+		basic_card1 = gameObject.AddComponent<CardController>();
+		basic_card2 = gameObject.AddComponent<CardController>();
 
 		soundController = GameObject.Find("Acesinho").GetComponent<SoundController>();
-		active_card_id1 = basic_card_id1;
-		active_card_id2 = basic_card_id2;
+		active_card1 = basic_card1;
+		active_card2 = basic_card2;
 
 		loadManager.LoadScene();
 	}
@@ -58,38 +58,38 @@ public class GameManager : MonoBehaviour {
 	/// The return value becomes the clicked card's active flag: true for the first card of a pair
 	/// and for a match, false when a pair is closed.
 	/// </summary>
-	public bool Activate_Card (CardController card_id) {
-		if (active_card_id1.card_id == 0) {
-			active_card_id1 = card_id;
+	public bool Activate_Card (CardController card) {
+		if (active_card1.card_id == 0) {
+			active_card1 = card;
 			return true;
-		} else if (active_card_id2.card_id == 0) {
-			active_card_id2 = card_id;
+		} else if (active_card2.card_id == 0) {
+			active_card2 = card;
 
-			if (active_card_id1.card_id == active_card_id2.card_id) {
-				active_card_id1.Activate();
-				active_card_id2.Activate();
-				active_card_id1 = basic_card_id1;
-				active_card_id2 = basic_card_id2;
+			if (active_card1.card_id == active_card2.card_id) {
+				active_card1.Activate();
+				active_card2.Activate();
+				active_card1 = basic_card1;
+				active_card2 = basic_card2;
 				match_remaining--;
 				// Plays the clip of the card clicked second; both cards of a pair share a card_id.
-				AudioSource.PlayClipAtPoint (card_id.clipName, Camera.main.transform.position, 0.3f);
+				AudioSource.PlayClipAtPoint (card.clipName, Camera.main.transform.position, 0.3f);
 				if (match_remaining == 0) {
 					StartCoroutine(EndGame());
 				}
 				return true;
 			} else {
-				active_card_id1.Close();
-				active_card_id2.Close();
-				active_card_id1 = basic_card_id1;
-				active_card_id2 = basic_card_id2;
+				active_card1.Close();
+				active_card2.Close();
+				active_card1 = basic_card1;
+				active_card2 = basic_card2;
 				return false;
 			}
 
 		} else {
-			active_card_id1.Close();
-			active_card_id2.Close();
-			active_card_id1 = basic_card_id1;
-			active_card_id2 = basic_card_id2;
+			active_card1.Close();
+			active_card2.Close();
+			active_card1 = basic_card1;
+			active_card2 = basic_card2;
 			return false;
 		}
 		

@@ -20,10 +20,10 @@ public class Obstacle_Behaviour : MonoBehaviour {
 			transform.position = Vector3.MoveTowards (transform.position, target, speed * Time.deltaTime);
 		}
 	}
-	public void Setup(Lane new_lane, float coin_speed)
+	public void Setup(Lane new_lane, float move_speed)
 	{
 		active_lane = new_lane;
-		speed = coin_speed;
+		speed = move_speed;
 		
 		transform.position = new Vector3 (11.0f, active_lane.transform.position.y, 0.0f);
 		target = new Vector3 (transform.position.x - 30f, transform.position.y, transform.position.z);
